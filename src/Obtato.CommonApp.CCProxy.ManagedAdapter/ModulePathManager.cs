@@ -85,6 +85,7 @@ namespace Obtato.CommonApp.CCProxy.ModuleLoader.Utils
             {
                 if (string.IsNullOrEmpty(ccConfigPath))
                 {
+                    GetCCPathDebug(ref ccConfigPath);
                     if (string.IsNullOrEmpty(ccConfigPath))
                     {
                         ccConfigPath = GetAbsoluteDir("..\\mc\\");
