@@ -16,6 +16,10 @@ namespace Obtato.CommonApp.CCProxy.ManagedAdapter
 
         public void WriteLoadingAssemblies(AppDomain domain)
         {
+            foreach (var assembly in domain.GetAssemblies())
+            {
+                Trace.TraceInformation(assembly.FullName);
+            }
         }
 
         /// <summary>
@@ -33,7 +37,7 @@ namespace Obtato.CommonApp.CCProxy.ManagedAdapter
         /// <param name="ex"></param>
         public void WriteError(Exception ex)
         {
-            _ = ex.InnerException;
+            Trace.TraceError(GetExcepionMessage(ex));
         }
 
         /// <summary>
