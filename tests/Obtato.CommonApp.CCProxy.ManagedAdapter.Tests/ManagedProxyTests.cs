@@ -53,11 +53,9 @@ namespace Obtato.CommonApp.CCProxy.ManagedAdapter.Tests
         [Fact]
         public void GetProxy_ReturnsNullWhenNotRegisteredOrNotInstalled()
         {
-            string startupWithoutCC = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "app")).FullName;
-
             Assert.False(IsolatedDomain.Run(d => d.GetProxyIsNullWith("Version", "1.0")));
             Assert.True(IsolatedDomain.Run(d => d.GetProxyIsNullWith("Version", null)));
-            Assert.True(IsolatedDomain.Run(d => d.GetProxyIsNullWith("StartupPath4.8", startupWithoutCC)));
+            Assert.True(IsolatedDomain.Run(d => d.GetProxyIsNullWith("StartupPath4.8", Path.GetTempPath())));
         }
 
         [Fact]
@@ -144,7 +142,7 @@ namespace Obtato.CommonApp.CCProxy.ManagedAdapter.Tests
         public void KaikeiOL_NotifiesSavesAndSynchronizes()
         {
             string ccPath = AppDomainWrapper.CCPath;
-            string onlineData = Path.GetTempFileName();
+            string onlineData = typeof(ManagedProxyTests).Assembly.Location;
 
             Assert.Equal(
                 $"KaikeiOLOpen2Notify(0, key, 2, {ccPath}, {ccPath})",
