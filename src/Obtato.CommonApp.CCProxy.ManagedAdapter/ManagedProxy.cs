@@ -509,7 +509,7 @@ namespace Obtato.CommonApp.CCProxy.ManagedAdapter
                 catch (Exception ex)
                 {
                     Logger.Instance.WriteError(ex);
-                    return ex.Message;
+                    return null;
                 }
             }
 
@@ -533,7 +533,7 @@ namespace Obtato.CommonApp.CCProxy.ManagedAdapter
                 catch (Exception ex)
                 {
                     Logger.Instance.WriteError(ex);
-                    return ex.Message;
+                    return null;
                 }
             }
 

@@ -166,7 +166,7 @@ namespace Obtato.CommonApp.CCProxy.ManagedAdapter.Tests
                 $"{{\"ResultCode\":null,\"ResultMessage\":\"{message}\",\"ResultType\":2,\"SmartDataPath\":null}}",
                 Proxy.ISmartLoadDataExecute(IntPtr.Zero, "url", string.Empty, Token));
             Assert.False(Proxy.IKaikeiOLSaveTemporaryExecute(IntPtr.Zero, "key", string.Empty, "label"));
-            Assert.Equal(message, Proxy.IObtatoDriveUploadDataExecute(IntPtr.Zero, string.Empty));
+            Assert.Null(Proxy.IObtatoDriveUploadDataExecute(IntPtr.Zero, string.Empty));
         }
 
         /// <summary>
