@@ -37,14 +37,14 @@ namespace Obtato.CommonApp.CCProxy.ManagedAdapter
         /// <param name="ex"></param>
         public void WriteError(Exception ex)
         {
-            Trace.TraceError(GetExcepionMessage(ex));
+            Trace.TraceError(GetExceptionMessage(ex));
         }
 
         /// <summary>
         /// 例外メッセージ取得メソッド
         /// </summary>
         /// <param name="ex">作成対象の例外</param>
-        private string GetExcepionMessage(Exception ex)
+        private string GetExceptionMessage(Exception ex)
         {
             return ex.ToString();
         }
