@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Runtime.Remoting;
 using System.Security.Permissions;
 
 namespace Obtato.CommonApp.CCProxy.ManagedAdapter

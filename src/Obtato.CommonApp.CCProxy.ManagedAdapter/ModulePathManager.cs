@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using Microsoft.Win32;
-using Obtato.CommonApp.CCProxy.ManagedAdapter.Properties;
 
 namespace Obtato.CommonApp.CCProxy.ModuleLoader.Utils
 {
