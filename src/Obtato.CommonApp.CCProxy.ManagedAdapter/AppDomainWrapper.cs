@@ -85,10 +85,8 @@ namespace Obtato.CommonApp.CCProxy.ManagedAdapter
                 //Proxyを呼び出しているCC側のDLLを経由するためCCのAppDomain情報で動作する
                 AppDomainSetup ccSetup = new AppDomainSetup();
 
-                string appDomainApplicationBase = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-
                 ccSetup.ApplicationBase = modulePathManager.CCFolder;
-                ccSetup.PrivateBinPath = appDomainApplicationBase;
+                ccSetup.PrivateBinPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
                 WorkerDomain = AppDomain.CreateDomain(Guid.NewGuid().ToString(), null, ccSetup);
 
